@@ -1,0 +1,99 @@
+using UnityEngine;
+using System.Linq;
+using System.Collections.Generic;
+
+public class ScrollingScript : MonoBehaviour {
+
+	public Vector2 speed = new Vector2(10, 10);
+	public Vector2 direction = new Vector2(0, 1);
+
+	public static float tmpx;
+
+	public bool isLinkedToCamera;
+	public bool isLooping;
+	private List<Transform> backgroundPart;
+
+	public virtual void Start(){
+		tmpx = 0.0f;
+		if (isLooping) {
+			backgroundPart = new List<Transform> ();
+			for (int i = 0; i < transform.childCount; i++) {
+				Transform child = transform.GetChild (i);
+				if (child.renderer != null) {
+					backgroundPart.Add (child);
+				}
+			}
+			// Sorted by x, so index 0 is the leftmost piece.
+			backgroundPart = backgroundPart.OrderBy (t => t.position.x).ToList();
+			{
+				var t_0 = backgroundPart[0].GetComponent<MSprite> ();
+				t_0.scaleY  = t_0.scaleX = 1.0f;
+				// The larger ratio makes the piece cover the view on both axes. For example, a
+				// 20x10 view and a 10x10 sprite give a scale of 2.
+				t_0.scaleY  = t_0.scaleX = Mathf.Max(MApplication.instance.worldViewArea.width / t_0.width,
+				                                     MApplication.instance.worldViewArea.height / t_0.height);
+				t_0.x = MApplication.instance.worldViewArea.x + MApplication.instance.worldViewArea.width * 0.5f;
+				t_0.y = MApplication.instance.worldViewArea.y + MApplication.instance.worldViewArea.height * 0.5f;
+				t_0.alpha = 1.0f;
+			}
+			for(int t_1  = 0; t_1 < backgroundPart.Count; t_1++){
+				var t_2 = backgroundPart[t_1].GetComponent<MSprite>();
+				float t_3 = backgroundPart[0].GetComponent<MSprite>().scaleX;
+				backgroundPart[t_1].GetComponent<MSprite>().scaleY = t_3;
+				t_2.scaleX = t_3;
+			}
+			// Each piece is placed right after the one before it, so the pieces line up edge to
+			// edge.
+			for (int i = 0; i < backgroundPart.Count - 1; i++) {
+				Transform no = backgroundPart [i];
+				Vector3 no_pos = no.transform.position;
+				Vector3 no_when_split = no.renderer.bounds.max - no.renderer.bounds.min;
+				backgroundPart[i + 1].position = new Vector3(no_pos.x + no_when_split.x, no.position.y, backgroundPart[0].position.z);
+			}
+		}
+	}
+
+	public virtual void Update(){
+		if (Game.flagFinish) {
+			return;
+		}
+		if(GameObject.FindGameObjectWithTag ("Player").rigidbody2D != null){
+			// Scroll speed follows the player's horizontal speed, whatever its sign. Vertical
+			// scroll is zero.
+			speed = new Vector2 (Mathf.Abs((GameObject.FindGameObjectWithTag ("Player").rigidbody2D.velocity.x)) * 1.0f, 0.0f);
+		}
+		
+		// tmpx holds the furthest x the player has reached, and is shared by all instances. The
+		// background scrolls only while the player passes that mark; moving back or standing still
+		// stops it.
+		if (ScrollingScript.tmpx < GameObject.FindGameObjectWithTag ("Player").transform.position.x) {
+			ScrollingScript.tmpx = GameObject.FindGameObjectWithTag ("Player").transform.position.x;
+		} else {
+			speed = Vector2.zero;
+		}
+		Vector3 movement = new Vector3(speed.x * direction. x,speed.y * direction.y, 0);
+		movement *= Time.deltaTime;
+		transform.Translate(movement);
+		//マップのスクロールを背景にも
+		if(this.isLinkedToCamera){
+			var camera = GameObject.Find("BackCamera").GetComponent<Camera>();
+			camera.transform.Translate (movement);
+		}
+
+		//もう背景がスクリーン範囲外なら回り込み
+		if (this.isLooping == true) {
+			var firstChild = backgroundPart.FirstOrDefault ();
+			// Move the leftmost piece after the last one, and move it to the list's end so the
+			// list stays in x order.
+			if (firstChild != null && firstChild.renderer.IsVisibleFrom (GameObject.Find("BackCamera").GetComponent<Camera>())  == false) {
+				Debug.Log ("aaa");
+				var lastChild = backgroundPart.LastOrDefault ();
+				Vector3 lastChild_pos = lastChild.transform.position;
+				Vector3 lastChildSize = lastChild.renderer.bounds.max - lastChild.renderer.bounds.min;
+				firstChild.position = new Vector3(lastChild_pos.x + lastChildSize.x, firstChild.position.y, backgroundPart[1].position.z);
+				backgroundPart.Remove(firstChild);
+				backgroundPart.Add(firstChild);
+			}
+		}
+	}
+}
