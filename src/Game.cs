@@ -1,0 +1,5 @@
+public class Game {
+
+	// Set when the game is over.
+	public static bool flagFinish;
+}
