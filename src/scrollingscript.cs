@@ -7,7 +7,7 @@ public class ScrollingScript : MonoBehaviour {
 	public Vector2 speed = new Vector2(10, 10);
 	public Vector2 direction = new Vector2(0, 1);
 
-	public static float tmpx;
+	public float tmpx;
 
 	public bool isLinkedToCamera;
 	public bool isLooping;
@@ -63,11 +63,11 @@ public class ScrollingScript : MonoBehaviour {
 			speed = new Vector2 (Mathf.Abs((GameObject.FindGameObjectWithTag ("Player").rigidbody2D.velocity.x)) * 1.0f, 0.0f);
 		}
 		
-		// tmpx holds the furthest x the player has reached, and is shared by all instances. The
+		// tmpx holds the furthest x the player has reached, for this layer alone. The
 		// background scrolls only while the player passes that mark; moving back or standing still
 		// stops it.
-		if (ScrollingScript.tmpx < GameObject.FindGameObjectWithTag ("Player").transform.position.x) {
-			ScrollingScript.tmpx = GameObject.FindGameObjectWithTag ("Player").transform.position.x;
+		if (this.tmpx < GameObject.FindGameObjectWithTag ("Player").transform.position.x) {
+			this.tmpx = GameObject.FindGameObjectWithTag ("Player").transform.position.x;
 		} else {
 			speed = Vector2.zero;
 		}
@@ -90,7 +90,7 @@ public class ScrollingScript : MonoBehaviour {
 				var lastChild = backgroundPart.LastOrDefault ();
 				Vector3 lastChild_pos = lastChild.transform.position;
 				Vector3 lastChildSize = lastChild.renderer.bounds.max - lastChild.renderer.bounds.min;
-				firstChild.position = new Vector3(lastChild_pos.x + lastChildSize.x, firstChild.position.y, backgroundPart[1].position.z);
+				firstChild.position = new Vector3(lastChild_pos.x + lastChildSize.x, firstChild.position.y, lastChild_pos.z);
 				backgroundPart.Remove(firstChild);
 				backgroundPart.Add(firstChild);
 			}

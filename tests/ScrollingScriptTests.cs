@@ -21,13 +21,16 @@ public class ScrollingScriptTests {
 	public void ScrollsOnlyPastFurthestXAndCarriesLinkedCamera(){
 		Time.deltaTime = 0.5f;
 		var background = Program.BuildScene();
+		var layer = Program.BuildScene();
 		background.isLinkedToCamera = true;
 		var player = GameObject.Find("Player").transform;
 		player.position = new Vector3(1, 0, 0);
 		background.Update();
+		layer.Update();
 		player.position = new Vector3(0.5f, 0, 0);
 		background.Update();
 		Assert.Equal(-2, background.transform.position.x);
+		Assert.Equal(-2, layer.transform.position.x);
 		Assert.Equal(-2, GameObject.Find("BackCamera").transform.position.x);
 	}
 }
