@@ -26,29 +26,29 @@ public class ScrollingScript : MonoBehaviour {
 			// Sorted by x, so index 0 is the leftmost piece.
 			backgroundPart = backgroundPart.OrderBy (t => t.position.x).ToList();
 			{
-				var t_0 = backgroundPart[0].GetComponent<MSprite> ();
-				t_0.scaleY  = t_0.scaleX = 1.0f;
+				var first = backgroundPart[0].GetComponent<MSprite> ();
+				first.scaleY  = first.scaleX = 1.0f;
 				// The larger ratio makes the piece cover the view on both axes. For example, a
 				// 20x10 view and a 10x10 sprite give a scale of 2.
-				t_0.scaleY  = t_0.scaleX = Mathf.Max(MApplication.instance.worldViewArea.width / t_0.width,
-				                                     MApplication.instance.worldViewArea.height / t_0.height);
-				t_0.x = MApplication.instance.worldViewArea.x + MApplication.instance.worldViewArea.width * 0.5f;
-				t_0.y = MApplication.instance.worldViewArea.y + MApplication.instance.worldViewArea.height * 0.5f;
-				t_0.alpha = 1.0f;
+				first.scaleY  = first.scaleX = Mathf.Max(MApplication.instance.worldViewArea.width / first.width,
+				                                         MApplication.instance.worldViewArea.height / first.height);
+				first.x = MApplication.instance.worldViewArea.x + MApplication.instance.worldViewArea.width * 0.5f;
+				first.y = MApplication.instance.worldViewArea.y + MApplication.instance.worldViewArea.height * 0.5f;
+				first.alpha = 1.0f;
 			}
-			for(int t_1  = 0; t_1 < backgroundPart.Count; t_1++){
-				var t_2 = backgroundPart[t_1].GetComponent<MSprite>();
-				float t_3 = backgroundPart[0].GetComponent<MSprite>().scaleX;
-				backgroundPart[t_1].GetComponent<MSprite>().scaleY = t_3;
-				t_2.scaleX = t_3;
+			for(int i = 0; i < backgroundPart.Count; i++){
+				var sprite = backgroundPart[i].GetComponent<MSprite>();
+				float scale = backgroundPart[0].GetComponent<MSprite>().scaleX;
+				sprite.scaleY = scale;
+				sprite.scaleX = scale;
 			}
 			// Each piece is placed right after the one before it, so the pieces line up edge to
 			// edge.
 			for (int i = 0; i < backgroundPart.Count - 1; i++) {
-				Transform no = backgroundPart [i];
-				Vector3 no_pos = no.transform.position;
-				Vector3 no_when_split = no.renderer.bounds.max - no.renderer.bounds.min;
-				backgroundPart[i + 1].position = new Vector3(no_pos.x + no_when_split.x, no.position.y, backgroundPart[0].position.z);
+				Transform part = backgroundPart [i];
+				Vector3 part_pos = part.position;
+				Vector3 partSize = part.renderer.bounds.max - part.renderer.bounds.min;
+				backgroundPart[i + 1].position = new Vector3(part_pos.x + partSize.x, part.position.y, backgroundPart[0].position.z);
 			}
 		}
 	}
@@ -88,7 +88,7 @@ public class ScrollingScript : MonoBehaviour {
 			if (firstChild != null && firstChild.renderer.IsVisibleFrom (GameObject.Find("BackCamera").GetComponent<Camera>())  == false) {
 				Debug.Log ("aaa");
 				var lastChild = backgroundPart.LastOrDefault ();
-				Vector3 lastChild_pos = lastChild.transform.position;
+				Vector3 lastChild_pos = lastChild.position;
 				Vector3 lastChildSize = lastChild.renderer.bounds.max - lastChild.renderer.bounds.min;
 				firstChild.position = new Vector3(lastChild_pos.x + lastChildSize.x, firstChild.position.y, lastChild_pos.z);
 				backgroundPart.Remove(firstChild);
