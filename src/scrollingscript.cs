@@ -7,14 +7,14 @@ public class ScrollingScript : MonoBehaviour {
 	public Vector2 speed = new Vector2(10, 10);
 	public Vector2 direction = new Vector2(0, 1);
 
-	public float tmpx;
+	public float furthestX;
 
 	public bool isLinkedToCamera;
 	public bool isLooping;
 	private List<Transform> backgroundPart;
 
 	public virtual void Start(){
-		tmpx = 0.0f;
+		furthestX = 0.0f;
 		if (isLooping) {
 			backgroundPart = new List<Transform> ();
 			for (int i = 0; i < transform.childCount; i++) {
@@ -63,11 +63,11 @@ public class ScrollingScript : MonoBehaviour {
 			speed = new Vector2 (Mathf.Abs((GameObject.FindGameObjectWithTag ("Player").rigidbody2D.velocity.x)) * 1.0f, 0.0f);
 		}
 		
-		// tmpx holds the furthest x the player has reached, for this layer alone. The
+		// furthestX holds the furthest x the player has reached, for this layer alone. The
 		// background scrolls only while the player passes that mark; moving back or standing still
 		// stops it.
-		if (this.tmpx < GameObject.FindGameObjectWithTag ("Player").transform.position.x) {
-			this.tmpx = GameObject.FindGameObjectWithTag ("Player").transform.position.x;
+		if (this.furthestX < GameObject.FindGameObjectWithTag ("Player").transform.position.x) {
+			this.furthestX = GameObject.FindGameObjectWithTag ("Player").transform.position.x;
 		} else {
 			speed = Vector2.zero;
 		}
